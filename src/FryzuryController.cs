@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;using UnityEngine.UI;
+
+/// <summary>
+/// Creates one hairstyle tile under this object per texture in Fryzury.Instance.Txtrs, in array
+/// order.
+/// </summary>
+public class FryzuryController : MonoBehaviour {
+
+    public GameObject FryzuraPrefab;
+
+
+ 
+    // Use this for initialization
+    void Start () {
+
+        foreach (var Fryzur in Fryzury.Instance.Txtrs)
+        {
+
+            GameObject go = Instantiate(FryzuraPrefab) as GameObject;
+            go.transform.SetParent(gameObject.transform);
+            // Resets scale, since parenting keeps world scale and the canvas would otherwise
+            // resize the tile.
+            go.transform.localScale = new Vector3(1f, 1f, 1f);
+
+
+            Image image = go.GetComponent<Image>();
+            Debug.Log(image);
+            // Sprite covers the whole texture with a centred pivot.
+            if (image != null)
+                image.sprite = Sprite.Create( (Texture2D) Fryzur, new Rect(0f, 0f, (float)Fryzur.width, (float)Fryzur.height), new Vector2(0.5f, 0.5f));
+
+            
+            RectTransform rectTransform = go.GetComponent<RectTransform>();
+            Vector3 pos = rectTransform.position;
+            // Flattens Z so the tile sits on the canvas plane.
+            rectTransform.position = new Vector3(pos.x, pos.y, 0);
+        }
+
+
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
