@@ -333,7 +333,7 @@ progczasuH = 11*mnoznik;
 			}
 			else
 			{
-				czasC=sumaminut%progczasuC*mnoznik;
+				czasC=sumaminut*mnoznik%progczasuC;
 				Debug.Log("rzdziel = "+czasC);
 				Debug.Log("hmmm "+(int)Math.Round((double) sumaminut/progczasuC*mnoznik));
 			}

@@ -325,12 +325,14 @@ public class PetController : MonoBehaviour
 
     /// <summary>
     /// Preferences are reloaded after the object is reactivated so the game state is current before
-    /// droppings are shown again.
+    /// droppings are shown again; before the first save there is nothing to load and Gra keeps its
+    /// defaults.
     /// </summary>
     public void ShowPet()
     {
         this.gameObject.SetActive(true);
-        Gra.Instance.wczytajPreferencje();
+        if (PlayerPrefs.GetInt("pZapis") == 1)
+            Gra.Instance.wczytajPreferencje();
         PokazKupy();
     }
 
