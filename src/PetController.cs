@@ -325,14 +325,18 @@ public class PetController : MonoBehaviour
 
     /// <summary>
     /// Preferences are reloaded after the object is reactivated so the game state is current before
-    /// droppings are shown again; before the first save there is nothing to load and Gra keeps its
-    /// defaults.
+    /// droppings are shown again, and the saved hat and hairstyle are put back on; before the first
+    /// save there is nothing to load and Gra keeps its defaults.
     /// </summary>
     public void ShowPet()
     {
         this.gameObject.SetActive(true);
         if (PlayerPrefs.GetInt("pZapis") == 1)
+        {
             Gra.Instance.wczytajPreferencje();
+            ZalozCzapke(Gra.Instance.ubranaCzapka);
+            ZrobFryzure(Gra.Instance.ubranaFryzura);
+        }
         PokazKupy();
     }
 
