@@ -157,14 +157,14 @@ public class Gra1 : MonoBehaviour {
 				}
 				else
 				{
+					// Each compared pair counts as one try and shrinks the progress bar: fill = 1
+					// - tries/25. It is counted first, so the last pair's bonus includes it.
+					ObslozProbe();
+
 					if (ostatniaKarta==gc.jakakarta)
 						ParaPrawidlowa(gcok,gc);
 					else
 						ParaNieprawidlowa(gcok,gc);
-
-					// Each compared pair counts as one try and shrinks the progress bar: fill = 1
-					// - tries/25.
-					ObslozProbe();
 				}
 			}	
 		}
@@ -291,6 +291,7 @@ public class Gra1 : MonoBehaviour {
 				MarkerNagroda = PasekPostepu.gameObject.transform.parent.Find("Marker50").transform;
 
 			Gra.Instance.ilePieniedzy = Gra.Instance.ilePieniedzy+ocena;
+			Gra.Instance.zapiszPreferencje();
 
 			EksplozjaKasy(MarkerNagroda, ocena);
 		}
