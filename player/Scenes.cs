@@ -230,8 +230,8 @@ public static class Scenes
         Animator anim = inner.AddComponent<Animator>();
         anim.AddClip("eating", "AnimSkonczylJesc", 1);
         anim.AddClip("poo", "AnimZrobilKupe", 1);
-        anim.AddClip("petting_belly", "GlaskanyBrzuch", 1);
-        anim.AddClip("petting_head", "GlaskanyGlowa", 1);
+        anim.AddClip("petting_belly", "GlaskanyBrzuch", 0.5f);
+        anim.AddClip("petting_head", "GlaskanyGlowa", 0.5f);
         Transform t = inner.transform;
         SpriteRenderer eye = Picture("white_eye", t, 0, 1, typeof(AudioSource));
         eye.gameObject.AddComponent<OczyController>().AudioEyeBlink = eye.GetComponent<AudioSource>();
