@@ -56,8 +56,8 @@ namespace UnityEngine
         /// <summary>Forgets every scene object, asset, saved-preference cache and service record.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in objects) foreach (Component c in go.components) { c.destroyed = true; go.destroyed = true; }
-            objects.Clear(); kept.Clear(); destroyQueue.Clear(); invokes.Clear(); assets.Clear(); scenes.Clear();
+            foreach (GameObject go in objects.ToArray()) Kill(go);
+            kept.Clear(); destroyQueue.Clear(); invokes.Clear(); assets.Clear(); scenes.Clear();
             touching.Clear(); Exceptions.Clear(); Gui.Clear();
             activeScene = pendingScene = null;
             Time.time = 0;
