@@ -235,7 +235,7 @@ public static class Scenes
         Transform t = inner.transform;
         SpriteRenderer eye = Picture("white_eye", t, 0, 1, typeof(AudioSource));
         eye.gameObject.AddComponent<OczyController>().AudioEyeBlink = eye.GetComponent<AudioSource>();
-        Blinks(eye.gameObject, "mruganie", "PlayAudioMrugniecie", 3);
+        IdleClip(eye.gameObject, "mruganie", "PlayAudioMrugniecie", 3);
         Picture("eyeballs", eye.transform, 0, 0);
         Picture("dirt", t, 0, 0).color = new Color(1, 1, 1, 0);
         Picture("ear", t, 0, 1.8f);
@@ -245,14 +245,14 @@ public static class Scenes
         Box(Node("Pyszczek", t, 0, 0.4f), 0.6f, 0.4f);
         Box(Node("Brzuszek", t, 0, -1.2f, typeof(Glaskanie)), 2, 1.4f);
         Box(Node("Glowka", t, 0, 1.6f, typeof(Glaskanie)), 2, 1.2f);
-        Blinks(Picture("usmiech", t, 0, 0.4f, typeof(UsmiechController)).gameObject, "usmiech", "SkonczylJesc", 2);
+        IdleClip(Picture("usmiech", t, 0, 0.4f, typeof(UsmiechController)).gameObject, "usmiech", "SkonczylJesc", 2);
 
         Node("SocialTracker", null, 0, 0, typeof(SocialTracker));
         Node("Reporter", null, 0, 0, typeof(Reporter), typeof(ReporterGUI));
     }
 
     /// <summary>An idle clip that always plays, with its event.</summary>
-    static void Blinks(GameObject go, string parameter, string function, float length)
+    static void IdleClip(GameObject go, string parameter, string function, float length)
     {
         Animator a = go.AddComponent<Animator>();
         a.SetBool(parameter, true);
