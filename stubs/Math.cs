@@ -63,8 +63,5 @@ namespace UnityEngine
 
         /// <summary>The top is excluded, as in Unity's int overload.</summary>
         public static int Range(int min, int max) { return max > min ? random.Next(min, max) : min; }
-
-        /// <summary>Both ends are included, as in Unity's float overload.</summary>
-        public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
     }
 }
