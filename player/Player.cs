@@ -170,6 +170,9 @@ public static class Player
             if (image != null && image.enabled && image.sprite != null) s.Append(Sprite(path, image.sprite, image.color));
             if (image != null && image.enabled && image.type == Image.Type.Filled)
                 s.Append("fill " + path + ": " + image.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) + "\n");
+            Animator animator = go.GetComponent<Animator>();
+            string on = animator != null && animator.enabled ? string.Join(" ", animator.ParametersOn) : "";
+            if (on != "") s.Append("anim " + path + ": " + on + "\n");
             if (go.GetComponent<PopupWindowControler>() != null)
             {
                 var buttons = new List<string>();

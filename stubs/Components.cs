@@ -68,6 +68,16 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetTrigger(string name) { triggers.Add(name); }
 
+        /// <summary>The bools that are true and the triggers whose clip has not yet ended.</summary>
+        public IEnumerable<string> ParametersOn
+        {
+            get
+            {
+                foreach (var p in parameters) if (p.Value && !triggers.Contains(p.Key)) yield return p.Key;
+                foreach (string t in triggers) yield return t;
+            }
+        }
+
         /// <summary>Part of the animation asset: the clip that the parameter plays and its event.</summary>
         public void AddClip(string parameter, string eventFunction, float length)
         {
