@@ -154,7 +154,8 @@ public static class Player
     }
 
     /// <summary>The screen as text: the scene, each active text, each shown sprite (with its alpha
-    /// below 1), each filled image's amount, the open pop-ups and what OnGUI drew.</summary>
+    /// below 1), each filled image's amount, the animator states that are on, the open pop-ups and
+    /// what OnGUI drew.</summary>
     public static string Show()
     {
         var s = new StringBuilder("scene " + SceneManager.GetActiveScene().name + "\n");
