@@ -67,7 +67,7 @@ public class Gra1 : MonoBehaviour {
 		foreach( GameObject obj_ in Karty)
 		{
 			Gra1_karta gc = obj_.GetComponent<Gra1_karta>();
-			if (!gc.ukrytakarta)
+			if (!gc.ukrytakarta && !gc.wylaczzgry)
 				ileWybranych++;
 		}
 		// A third card turned up hides the others but keeps the newly turned card face up.
@@ -136,7 +136,7 @@ public class Gra1 : MonoBehaviour {
 		{
 			Gra1_karta gc = obj_.GetComponent<Gra1_karta>();
 
-			if ((gc.kartaX!=pominX || gc.kartaY!=pominY) && gc.ukrytakarta==false )
+			if ((gc.kartaX!=pominX || gc.kartaY!=pominY) && gc.ukrytakarta==false && !gc.wylaczzgry )
 				gc.ukryjKart();
 		}
 	}
@@ -148,7 +148,7 @@ public class Gra1 : MonoBehaviour {
 		foreach( GameObject obj_ in Karty)
 		{
 			Gra1_karta gc = obj_.GetComponent<Gra1_karta>();
-			if (!gc.ukrytakarta)
+			if (!gc.ukrytakarta && !gc.wylaczzgry)
 			{
 				if (ostatniaKarta==0)
 				{

@@ -29,11 +29,11 @@ public class KupJedzenie : MonoBehaviour
     void OnMouseDown()
     {
         Debug.Log(" KLIK kupuje jedzenie");
-        if (tabjedzenie[rodzajKup] < 9)
+        // Buying needs at least the kind's price in coins, as in Jedzenie.KupJedzenie.
+        if (tabjedzenie[rodzajKup] < 9 && gra.ilePieniedzy >= pokaz.tabJedzeniecena[rodzajKup])
         {
             Debug.Log("ile przed" + tabjedzenie[rodzajKup]);
 
-            // Coins are taken without checking the balance, so the total can go negative.
             tabjedzenie[rodzajKup] = tabjedzenie[rodzajKup] + 1;
 
             gra.ilePieniedzy = gra.ilePieniedzy - pokaz.tabJedzeniecena[rodzajKup];

@@ -290,14 +290,13 @@ public class Wczytajsprite : MonoBehaviour {
 	#region ZderzenieJedzenia
 
 	/// <summary>
-	/// Leaving a collision with the mouth also marks it as over the mouth; only the trigger exit
-	/// clears the flag.
+	/// Leaving a collision with the mouth clears the over-mouth flag, as the trigger exit does.
 	/// </summary>
 	void OnCollisionExit2D(Collision2D other)
 
 	{
 		if(Active && other.gameObject.name == "Pyszczek")
-			jedzenieNadPyszczkiem = true;
+			jedzenieNadPyszczkiem = false;
 		
 	}
 

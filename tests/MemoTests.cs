@@ -86,6 +86,15 @@ namespace Tests
         }
 
         [Fact]
+        public void Rules_AMatchedPairStaysOutOfPlay()
+        {
+            Memo();
+            Gra1_karta[] a = Cards.Where(k => k.jakakarta == 1).ToArray(), c = Cards.Where(k => k.jakakarta == 3).ToArray();
+            foreach (Gra1_karta card in new[] { a[0], a[1], c[0], c[1], a[0], a[1] }) Flip(card);
+            Assert.Equal((1002, false), (Gra.ilePieniedzy, a[0].ukrytakarta));
+        }
+
+        [Fact]
         public void Rules_TheBonusFallsWithTheTries()
         {
             Memo();

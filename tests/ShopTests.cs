@@ -96,6 +96,10 @@ namespace Tests
             Assert.DoesNotContain("KupJedzenie3", Player.Show());
             Player.Click("WczytajJedznie");
             Assert.Equal(1, The<WczytajJedznie>("WczytajJedznie").wynikPrzycisk);
+
+            Gra.ilePieniedzy = 4;
+            Player.Click("KupJedzenie1");
+            Assert.Equal((4, 0), (Gra.ilePieniedzy, The<KupJedzenie>("KupJedzenie1").tabjedzenie[1]));
         }
     }
 }
