@@ -104,6 +104,7 @@ public class AkcjeKlawisze : MonoBehaviour
                 delayKey = delay;
                 break;
             case 778: UstawieniaGry.Instance.WczytajLevel("MainMenu");
+                delayKey = delay;
                 break;
 
             // Toggles reminders with notification id 1: the first press schedules, the next

@@ -12,6 +12,7 @@ public class Glaskanie : MonoBehaviour
 
   void Update()
   {
+    bool nadZwierzakiem = false;
     // Only a moving single touch counts; a still finger or two fingers do not start a stroke.
     if (Input.touchCount == 1 && Input.GetTouch(0).phase ==  TouchPhase.Moved)
       {
@@ -26,6 +27,7 @@ public class Glaskanie : MonoBehaviour
                         {
 
                 glaszcze = true;
+                nadZwierzakiem = true;
 
                 // Stroking counts as ongoing for 0.3 s after the last movement over the collider.
                 glaskanieTimeout = .3f;
@@ -33,7 +35,8 @@ public class Glaskanie : MonoBehaviour
 
               }    
 
-    } else {
+    }
+    if (!nadZwierzakiem) {
 
       if (glaszcze == true) {
         //odliczaj czas trwania glaskania po oderwaniu palca od zwierzaka

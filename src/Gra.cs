@@ -287,17 +287,18 @@ progczasuH = 11*mnoznik;
 			najedzony=0;
 			czysty=0;
 			humor=0;
+			sumaminut=0;
 
 		}
 		else
 		{
-		// The parts are read from an "hh:mm:ss" string; a negative span, e.g. after the clock
-		// moved back, gives a negative hour and so sumaminut <= 0.
+		// The parts are read from an "hh:mm:ss" string, but the sum comes from the span itself: a
+		// negative span, e.g. after the clock moved back, gives sumaminut <= 0.
 		roznicaMin=godzinaczas.Split(':')[1];
 		roznicaGodz=godzinaczas.Split(':')[0];
 		iroznicaMin=int.Parse(roznicaMin);
 		iroznicaGodz=int.Parse(roznicaGodz);
-		sumaminut=iroznicaGodz*60+iroznicaMin;
+		sumaminut=(int)godziny.TotalMinutes;
 		if (sumaminut>0)
 		{//obliczamy ile czasu mialo nas nie byc i oddejmujemy go z parametrow naszej postaci bez obaw ze wyjdziemy do ujemnej
 			//wartosci bo wzsystko sprawdzimy w NormalizujParametry();
@@ -364,13 +365,12 @@ progczasuH = 11*mnoznik;
 
 		}
 		}
-	// Lamp state 0 means the pet slept while the app was closed, so energy comes back. The middle
-	// branch can never run, because the first branch already covers 11–19 minutes, and gaps of
-	// 20–50 minutes give nothing.
+	// Lamp state 0 means the pet slept while the app was closed, so energy comes back: up to 10
+	// minutes +20, 11–19 minutes +35, over 50 minutes +70; gaps of 20–50 minutes give nothing.
 	if (stanLampka==0)
 		{
 		
-			if ( sumaminut>0 && sumaminut<20  )
+			if ( sumaminut>0 && sumaminut<=10  )
 			{
 				energia+=20;//+=type  znaczy dodaj do tego samego
 				najedzony=najedzony; //bez zmian

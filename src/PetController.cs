@@ -295,10 +295,10 @@ public class PetController : MonoBehaviour
     {
         SprawdzPodpiecia();
 
-        // Both touch-tracking limits come from Screen.width even though they are compared with the
-        // y position: a width of 1000 keeps y between 200 and 800.
-        SledzenieMaxY = Mathf.FloorToInt(0.8f * Screen.width);
-        SledzenieMinY = Mathf.FloorToInt(0.2f * Screen.width);
+        // Both touch-tracking limits are compared with the y position: a height of 1000 keeps y
+        // between 200 and 800.
+        SledzenieMaxY = Mathf.FloorToInt(0.8f * Screen.height);
+        SledzenieMinY = Mathf.FloorToInt(0.2f * Screen.height);
 
         eyebals_x = eyeballs.localPosition.x;
         eyebals_y = eyeballs.localPosition.y;
@@ -382,9 +382,9 @@ public class PetController : MonoBehaviour
         if (myTouch.phase == TouchPhase.Moved)
         {
             // Maps the distance from the screen centre to a small eye offset, 900 pixels per unit;
-            // y also uses half the width plus a 0.3 lift.
+            // y also gets a 0.3 lift.
             var xNowe = eyebals_x + ((x - Screen.width / 2) / 900);
-            var yNowe = eyebals_y + 0.3f + ((y - Screen.width / 2) / 900);
+            var yNowe = eyebals_y + 0.3f + ((y - Screen.height / 2) / 900);
             PatrzNa = new Vector2(xNowe, yNowe);
         }
     }
