@@ -47,7 +47,7 @@ public class ContentPanelController : MonoBehaviour {
             foreach (var Jedz in Jedzenie.Txtrs)
             {
 
-                GameObject go = Instantiate(ThingToBuyPrefab) as GameObject;
+                GameObject go = Instantiate(ThingToBuyPrefab);
                 PozycjeJedzenia[i]=go;
                 // The prefab must contain the child paths searched below; a missing one gives a
                 // null Transform.
@@ -65,7 +65,7 @@ public class ContentPanelController : MonoBehaviour {
                 if (Jimage != null)
                 {
                     // Pivot in the centre of the full texture.
-                    Jimage.sprite = Sprite.Create((Texture2D)Jedz, new Rect(0f, 0f, (float)Jedz.width, (float)Jedz.height), new Vector2(0.5f, 0.5f));
+                    Jimage.sprite = Sprite.Create(Jedz, new Rect(0f, 0f, Jedz.width, Jedz.height), new Vector2(0.5f, 0.5f));
 
                 }
 

@@ -17,7 +17,7 @@ public class CzapkiController : MonoBehaviour {
         foreach (var Czapk in Czapki.Instance.Txtrs)
         {
 
-            GameObject go = Instantiate(CzapkaPrefab) as GameObject;
+            GameObject go = Instantiate(CzapkaPrefab);
             go.transform.SetParent(gameObject.transform);
             // Resets scale, since parenting keeps world scale and the canvas would otherwise
             // resize the tile.
@@ -28,7 +28,7 @@ public class CzapkiController : MonoBehaviour {
             Debug.Log(image);
             // Sprite covers the whole texture with a centred pivot.
             if (image != null)
-                image.sprite = Sprite.Create((Texture2D)Czapk, new Rect(0f, 0f, (float)Czapk.width, (float)Czapk.height), new Vector2(0.5f, 0.5f));
+                image.sprite = Sprite.Create(Czapk, new Rect(0f, 0f, Czapk.width, Czapk.height), new Vector2(0.5f, 0.5f));
 
             
             RectTransform rectTransform = go.GetComponent<RectTransform>();

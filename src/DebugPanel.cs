@@ -21,7 +21,6 @@ public class DebugPanel : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        Gra Gra = Gra.Instance;
         ValField.text = GetVal().ToString();
 
     }
@@ -39,9 +38,7 @@ public class DebugPanel : MonoBehaviour {
         // case.
         object ValObj = Gra.GetType().GetField(ValName).GetValue(Gra);
 
-        float retVal = System.Single.Parse(ValObj.ToString());
-
-        Val = retVal;
+        Val = float.Parse(ValObj.ToString());
         return Val;
     }
 

@@ -17,7 +17,7 @@ public class FryzuryController : MonoBehaviour {
         foreach (var Fryzur in Fryzury.Instance.Txtrs)
         {
 
-            GameObject go = Instantiate(FryzuraPrefab) as GameObject;
+            GameObject go = Instantiate(FryzuraPrefab);
             go.transform.SetParent(gameObject.transform);
             // Resets scale, since parenting keeps world scale and the canvas would otherwise
             // resize the tile.
@@ -28,7 +28,7 @@ public class FryzuryController : MonoBehaviour {
             Debug.Log(image);
             // Sprite covers the whole texture with a centred pivot.
             if (image != null)
-                image.sprite = Sprite.Create( (Texture2D) Fryzur, new Rect(0f, 0f, (float)Fryzur.width, (float)Fryzur.height), new Vector2(0.5f, 0.5f));
+                image.sprite = Sprite.Create( Fryzur, new Rect(0f, 0f, Fryzur.width, Fryzur.height), new Vector2(0.5f, 0.5f));
 
             
             RectTransform rectTransform = go.GetComponent<RectTransform>();

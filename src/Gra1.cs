@@ -196,8 +196,8 @@ public class Gra1 : MonoBehaviour {
 	
 	public void EksplozjaKasy(Transform WMiejscu, int IleMonet)
 	{
-		GameObject ExplosionGO = (GameObject)Instantiate(Resources.Load("CoinExplosion") as GameObject);		
-		ExplosionGO.transform.position = WMiejscu.transform.position;
+		GameObject ExplosionGO = Instantiate(Resources.Load("CoinExplosion") as GameObject);		
+		ExplosionGO.transform.position = WMiejscu.position;
 
 		var ExplosionScript=ExplosionGO.GetComponent<CoinExplosion>();
 		ExplosionScript.Explode(IleMonet);
@@ -225,11 +225,7 @@ public class Gra1 : MonoBehaviour {
 	{
 		liczbaprob++;
 
-		float tmpLiczbaProb=(float)liczbaprob;
-		float tmpMaxProb=(float)maxprob;
-
-		float tmp=1f-(tmpLiczbaProb)/tmpMaxProb;
-		PasekPostepu.fillAmount=tmp;
+		PasekPostepu.fillAmount=1f-(float)liczbaprob/maxprob;
 	}
 
 	/// <summary>
@@ -284,11 +280,11 @@ public class Gra1 : MonoBehaviour {
 			// The coin burst starts from the marker that matches the reward; the marker names must
 			// exist as siblings of the progress bar.
 			if (ocena==10)
-				MarkerNagroda = PasekPostepu.gameObject.transform.parent.Find("Marker10").transform;
+				MarkerNagroda = PasekPostepu.gameObject.transform.parent.Find("Marker10");
 			if (ocena==20)
-				MarkerNagroda = PasekPostepu.gameObject.transform.parent.Find("Marker20").transform;
+				MarkerNagroda = PasekPostepu.gameObject.transform.parent.Find("Marker20");
 			if (ocena==50)
-				MarkerNagroda = PasekPostepu.gameObject.transform.parent.Find("Marker50").transform;
+				MarkerNagroda = PasekPostepu.gameObject.transform.parent.Find("Marker50");
 
 			Gra.Instance.ilePieniedzy = Gra.Instance.ilePieniedzy+ocena;
 			Gra.Instance.zapiszPreferencje();

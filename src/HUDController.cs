@@ -189,17 +189,17 @@ public class HUDController : MonoBehaviour {
 	/// </summary>
 	public void SetEnergia(int EnergiaProcent)
 	{
-        WskaznikEnergii.fillAmount = (float)EnergiaProcent / (float)100.0;	
+        WskaznikEnergii.fillAmount = EnergiaProcent / 100f;	
 	}	
 
 	public void SetHumor(int Procent)
 	{
-		WskaznikHumoru.fillAmount = (float)Procent / (float)100.0;
+		WskaznikHumoru.fillAmount = Procent / 100f;
 	}
 
 	public void SetNajedzony(int Procent)
 	{
-		WskaznikNajedzenia.fillAmount = (float)Procent / (float)100.0;
+		WskaznikNajedzenia.fillAmount = Procent / 100f;
 	}
 
 	#endregion

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Random = UnityEngine.Random;
 
 public class Jedzenie : MonoBehaviour
 {
@@ -29,11 +28,10 @@ public class Jedzenie : MonoBehaviour
                     Debug.LogError("Brak Jedzenia");
                 }
 
-                double cena = 5;
-                string n = t.name;
+                int cena = 5;
                 // A texture named "jedzenie_23" gives "23", so the price is 23/10 + 23%10 = 2 + 3
                 // = 5; a single-digit suffix keeps the default price of 5.
-                string ss = n.Replace("jedzenie_", string.Empty);
+                string ss = t.name.Replace("jedzenie_", string.Empty);
                 if (ss.Length > 1)
                 {
                     // Throws a FormatException if the suffix is not all digits.
@@ -43,9 +41,9 @@ public class Jedzenie : MonoBehaviour
 
                 // Minimum level rises by one every five slots: slot 7 gives 7/5 = 1, slot 12 gives
                 // 2.
-                int l = Mathf.FloorToInt((nr / 5));
+                int l = nr / 5;
 
-                return new JedzeniePreferencje((int) cena, (int) cena, l, 99);
+                return new JedzeniePreferencje(cena, cena, l, 99);
         }
     }
 
@@ -77,14 +75,12 @@ public class Jedzenie : MonoBehaviour
 
     public string GetPrice(int Nr)
     {
-        var jedzeniePreferencje = Ustawienia(Nr);
-        return jedzeniePreferencje.cena.ToString();
+        return Ustawienia(Nr).cena.ToString();
     }
 
     public int GetMinLevel(int Nr)
     {
-        var jedzeniePreferencje = Ustawienia(Nr);
-        return jedzeniePreferencje.level;
+        return Ustawienia(Nr).level;
     }
 
     /// <summary>

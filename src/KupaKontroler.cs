@@ -1,5 +1,4 @@
 using UnityEngine;
-using Random = UnityEngine.Random;
 
 public class KupaKontroler : MonoBehaviour
 {
@@ -34,7 +33,7 @@ public class KupaKontroler : MonoBehaviour
     public void EksplozjaSerc(Transform WMiejscu, int IleMonet)
     {
         GameObject explosion = Instantiate(Resources.Load("CoinExplosion")) as GameObject;
-        explosion.transform.position = WMiejscu.transform.position;
+        explosion.transform.position = WMiejscu.position;
         explosion.GetComponent<CoinExplosion>().PrefabName = "Heart";
         CoinExplosion script = explosion.GetComponent<CoinExplosion>();
         script.Explode(IleMonet);

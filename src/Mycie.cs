@@ -49,7 +49,7 @@ public class Mycie : MonoBehaviour
             int lewoprawo = 1;
             // The int overload gives 1 to 3, so the sign is + for 1 and 3 and - for 2, about two
             // thirds positive.
-            int i = (int) Random.Range(1, 4);
+            int i = Random.Range(1, 4);
             if (i == 1 || i == 3)
             {
                 lewoprawo = 1;
@@ -75,7 +75,7 @@ public class Mycie : MonoBehaviour
                 gra.clickUmyj();
             }
 
-            GameObject zegar = (GameObject) Instantiate(banka,
+            Instantiate(banka,
                 new Vector2(transform.position.x + wartloslosowax, transform.position.y + wartloslosoway), Quaternion.Euler(0, 0, 0));
 
             pozwolBanke = false;

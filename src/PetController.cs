@@ -279,7 +279,7 @@ public class PetController : MonoBehaviour
     public void SprawdzPodpiecia()
     {
         anim = Pet.transform.GetComponent<Animator>();
-        eyeballs = Pet.transform.Find("white_eye/eyeballs").transform;
+        eyeballs = Pet.transform.Find("white_eye/eyeballs");
     }
 
     #region lifecycle
@@ -553,7 +553,7 @@ public class PetController : MonoBehaviour
                         break;
                 }
 
-                GameObject kupaNowa = Instantiate(Resources.Load("Kupa"), gdzie, Quaternion.identity) as GameObject;
+                Instantiate(Resources.Load("Kupa"), gdzie, Quaternion.identity);
             }
 
             // The list is fetched again so the next count includes the droppings just added.

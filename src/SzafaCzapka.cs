@@ -20,7 +20,7 @@ public class SzafaCzapka : MonoBehaviour {
 
             // Unlock level comes from the tens digit: ids 0-9 need level 1, 10-19 level 2, so id
             // 11 needs level 2.
-            if ( Gra.Instance.jakiPoziom < (int)(czapkaId/10)+1 )
+            if ( Gra.Instance.jakiPoziom < czapkaId/10+1 )
             {
                 // ta czapka jest zablokowana
                 Color colr = img.color;

@@ -20,7 +20,7 @@ public class SzafaFryzura : MonoBehaviour {
 
             // Unlock level is id/10 + 1, so id 12 needs level 2; a locked item is dimmed to alpha
             // 0.2 and ignores clicks.
-            if ( Gra.Instance.jakiPoziom < (int)(fryzuraId/10)+1 )
+            if ( Gra.Instance.jakiPoziom < fryzuraId/10+1 )
             {
                 // ta fryzura jest zablokowana
                 Color colr = img.color;

@@ -19,7 +19,7 @@ public class SzafaTlo : MonoBehaviour {
             tloId = System.Convert.ToInt32(txtName.Replace("tlo_", "")); // bierze tylko samą cyfrę
 
             // Unlock level is id/10 + 1, so background 21 needs level 3.
-            if ( Gra.Instance.jakiPoziom < (int)(tloId/10)+1 )
+            if ( Gra.Instance.jakiPoziom < tloId/10+1 )
             {
                 // ta tlo jest zablokowane
                 Color colr = img.color;

@@ -71,7 +71,7 @@ public class Wczytajsprite : MonoBehaviour {
 	{
 		Jedzenie jedzenie = Jedzenie.Instance;
 		// Skipped when no Jedzenie instance exists in the scene.
-		if((object)jedzenie is Jedzenie) // wowczas ten skrypt jest aktywny
+		if(jedzenie is Jedzenie) // wowczas ten skrypt jest aktywny
 		{
 			
 			pozycjijedzenia=0;

@@ -51,19 +51,19 @@ public class pokazJedzenie : MonoBehaviour {
 		yS = 2.5f;
 
 		// nr is set after Instantiate but before the item's Start runs, so the right sprite loads.
-		GameObject child0 = Instantiate(jedzenie, new Vector2(xS,(yS+=ileY)), Quaternion.Euler(0,0,0)) as GameObject;
+		GameObject child0 = Instantiate(jedzenie, new Vector2(xS,(yS+=ileY)), Quaternion.Euler(0,0,0));
 		child0.GetComponent<WczytajJedzenieSprite>().nr = 1;
 
-		GameObject child1 = Instantiate(jedzenie, new Vector2(xS,(yS+=ileY)), Quaternion.Euler(0,0,0)) as GameObject;
+		GameObject child1 = Instantiate(jedzenie, new Vector2(xS,(yS+=ileY)), Quaternion.Euler(0,0,0));
 		child1.GetComponent<WczytajJedzenieSprite>().nr = 2;
 		
-		GameObject child2 = Instantiate(jedzenie, new Vector2(xS,(yS+=ileY)), Quaternion.Euler(0,0,0)) as GameObject;
+		GameObject child2 = Instantiate(jedzenie, new Vector2(xS,(yS+=ileY)), Quaternion.Euler(0,0,0));
 		child2.GetComponent<WczytajJedzenieSprite>().nr = 3;
 
-		GameObject child3 = Instantiate(jedzenie, new Vector2(xS,(yS+=ileY)), Quaternion.Euler(0,0,0)) as GameObject;
+		GameObject child3 = Instantiate(jedzenie, new Vector2(xS,(yS+=ileY)), Quaternion.Euler(0,0,0));
 		child3.GetComponent<WczytajJedzenieSprite>().nr = 4;
 
-		GameObject child4 = Instantiate(jedzenie, new Vector2(xS,(yS+=ileY)), Quaternion.Euler(0,0,0)) as GameObject;
+		GameObject child4 = Instantiate(jedzenie, new Vector2(xS,(yS+=ileY)), Quaternion.Euler(0,0,0));
 		child4.GetComponent<WczytajJedzenieSprite>().nr = 5;
 
 		c1.text = tabJedzeniecena[1]+"";
