@@ -120,12 +120,12 @@ public class ContentPanelController : MonoBehaviour {
                       }
 
                 Transform PrzyciskTransform = go.transform.Find("Kup" + "/Przycisk");
-                Button Przcisk = PrzyciskTransform.GetComponent<Button>();
-                if (Przcisk != null)
+                Button Przycisk = PrzyciskTransform.GetComponent<Button>();
+                if (Przycisk != null)
                 {
                     // The buy button learns its row index, which is also the index into the food
                     // data.
-                    Przcisk.GetComponent<KupJedzenieController>().Idx = i;
+                    Przycisk.GetComponent<KupJedzenieController>().Idx = i;
                 }
 
 

@@ -159,7 +159,7 @@ public class Gra1 : MonoBehaviour {
 				{
 					// Each compared pair counts as one try and shrinks the progress bar: fill = 1
 					// - tries/25. It is counted first, so the last pair's bonus includes it.
-					ObslozProbe();
+					ObsluzProbe();
 
 					if (ostatniaKarta==gc.jakakarta)
 						ParaPrawidlowa(gcok,gc);
@@ -221,7 +221,7 @@ public class Gra1 : MonoBehaviour {
 		}
 	}
 
-	public void ObslozProbe()
+	public void ObsluzProbe()
 	{
 		liczbaprob++;
 

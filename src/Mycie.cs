@@ -61,11 +61,11 @@ public class Mycie : MonoBehaviour
 
             // The offsets are 0.1 to 0.8, and the same sign is used on both axes, so bubbles fall
             // up-right or down-left.
-            float wartloslosowax = Random.Range(1, 9) / 10f;
-            float wartloslosoway = Random.Range(1, 9) / 10f;
+            float wartoscLosowaX = Random.Range(1, 9) / 10f;
+            float wartoscLosowaY = Random.Range(1, 9) / 10f;
 
-            wartloslosowax = wartloslosowax * lewoprawo;
-            wartloslosoway = wartloslosoway * lewoprawo;
+            wartoscLosowaX = wartoscLosowaX * lewoprawo;
+            wartoscLosowaY = wartoscLosowaY * lewoprawo;
             // Each bubble adds 4 to cleanliness; from 75 upward every further bubble calls
             // clickUmyj again.
             gra.czysty += 4;
@@ -76,7 +76,7 @@ public class Mycie : MonoBehaviour
             }
 
             Instantiate(banka,
-                new Vector2(transform.position.x + wartloslosowax, transform.position.y + wartloslosoway), Quaternion.Euler(0, 0, 0));
+                new Vector2(transform.position.x + wartoscLosowaX, transform.position.y + wartoscLosowaY), Quaternion.Euler(0, 0, 0));
 
             pozwolBanke = false;
         }

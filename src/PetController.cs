@@ -15,8 +15,8 @@ public class PetController : MonoBehaviour
     Transform eyeballs;
     protected Animator anim;
 
-    private float eyebals_x;
-    private float eyebals_y;
+    private float eyeballs_x;
+    private float eyeballs_y;
 
     private Vector2 PatrzNa;
     public bool GraczSieBawi;
@@ -24,7 +24,7 @@ public class PetController : MonoBehaviour
     GameObject[] kupy;
 
     /// <summary>
-    /// These are overwritten in Start from the screen width.
+    /// These are overwritten in Start from the screen height.
     /// </summary>
     int SledzenieMaxY = 9999;
     int SledzenieMinY = 9;
@@ -300,8 +300,8 @@ public class PetController : MonoBehaviour
         SledzenieMaxY = Mathf.FloorToInt(0.8f * Screen.height);
         SledzenieMinY = Mathf.FloorToInt(0.2f * Screen.height);
 
-        eyebals_x = eyeballs.localPosition.x;
-        eyebals_y = eyeballs.localPosition.y;
+        eyeballs_x = eyeballs.localPosition.x;
+        eyeballs_y = eyeballs.localPosition.y;
     }
 
     void Update()
@@ -383,15 +383,15 @@ public class PetController : MonoBehaviour
         {
             // Maps the distance from the screen centre to a small eye offset, 900 pixels per unit;
             // y also gets a 0.3 lift.
-            var xNowe = eyebals_x + ((x - Screen.width / 2) / 900);
-            var yNowe = eyebals_y + 0.3f + ((y - Screen.height / 2) / 900);
+            var xNowe = eyeballs_x + ((x - Screen.width / 2) / 900);
+            var yNowe = eyeballs_y + 0.3f + ((y - Screen.height / 2) / 900);
             PatrzNa = new Vector2(xNowe, yNowe);
         }
     }
 
     void PatrzProsto()
     {
-        PatrzNa = new Vector2(eyebals_x, eyebals_y);
+        PatrzNa = new Vector2(eyeballs_x, eyeballs_y);
     }
 
     public void Glaskanie(string name, bool czyGlaszcze)
@@ -426,11 +426,11 @@ public class PetController : MonoBehaviour
     public void PoprawHumorGlaskanie(int poczym)
     {
         //poczym 1-brzuch 2-glowa
-        Gra a = Gra.Instance;
+        Gra gra = Gra.Instance;
         // Stops the call from failing while the loading screen has no Gra instance yet.
-        if (a is Gra) //dodane - aby sie nie wywalalo przy ekranie loading
+        if (gra is Gra) //dodane - aby sie nie wywalalo przy ekranie loading
         {
-            a.humor += 1;
+            gra.humor += 1;
         }
     }
 
@@ -472,19 +472,19 @@ public class PetController : MonoBehaviour
     public void ZrobFryzure(int Nr)
     {
         Transform fryzura = Pet.transform.Find("Dodatki/Fryzura");
-        SpriteRenderer czapkaRenderer = fryzura.GetComponent<SpriteRenderer>();
+        SpriteRenderer fryzuraRenderer = fryzura.GetComponent<SpriteRenderer>();
         if (Nr == 0)
         {
-            czapkaRenderer.sprite = null;
+            fryzuraRenderer.sprite = null;
             return;
         }
 
-        Sprite czapkaSprite = Resources.Load("fryzury/fryzura_" + Nr, typeof(Sprite)) as Sprite;
-        czapkaRenderer.sprite = czapkaSprite;
+        Sprite fryzuraSprite = Resources.Load("fryzury/fryzura_" + Nr, typeof(Sprite)) as Sprite;
+        fryzuraRenderer.sprite = fryzuraSprite;
 
-        FryzuraPreferencje czpr = FryzuryConfig.Ustawienia(Nr);
-        fryzura.localPosition = new Vector3(czpr.pos_x, czpr.pos_y, 0);
-        fryzura.localScale = new Vector3(czpr.scale_x, czpr.scale_y, 0);
+        FryzuraPreferencje frpr = FryzuryConfig.Ustawienia(Nr);
+        fryzura.localPosition = new Vector3(frpr.pos_x, frpr.pos_y, 0);
+        fryzura.localScale = new Vector3(frpr.scale_x, frpr.scale_y, 0);
     }
 
     public void PokazKupy()

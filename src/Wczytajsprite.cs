@@ -242,12 +242,12 @@ public class Wczytajsprite : MonoBehaviour {
 				
 		if (Active)
 		{
-			Vector3 tempm = transform.position;
+			Vector3 currPosition = transform.position;
 			
 			//Convert world position to screen position.
-			screenPoint = Camera.main.WorldToScreenPoint(tempm);
+			screenPoint = Camera.main.WorldToScreenPoint(currPosition);
 			// Keeps the grab offset so the food does not jump to the cursor centre.
-			offset = tempm-Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+			offset = currPosition-Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 		}
 	}
 
