@@ -38,7 +38,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J17_AWonGameGivesCoinsAndABonusThenRestarts()
+        public void AWonGameGivesCoinsAndABonusThenRestarts()
         {
             Memo();
             Assert.Equal(16, Count<Gra1_karta>());

@@ -22,7 +22,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J2_NewPetGetsTheDefaultsSavedAtOnce_AndTheNextStartLoadsThem()
+        public void NewPetGetsTheDefaultsSavedAtOnce_AndTheNextStartLoadsThem()
         {
             Start();
             Assert.Equal((100, 100, 100, 100), Stats);
@@ -39,14 +39,14 @@ namespace Tests
         }
 
         [Fact]
-        public void J3_TimeAwayLowersTheStatsByTheirThresholds()
+        public void TimeAwayLowersTheStatsByTheirThresholds()
         {
             LeftAgo(60);
             Assert.Equal((90, 88, 98, 95), Stats);
         }
 
         [Fact]
-        public void J3_PauseSavesAndResumeCountsTheGap()
+        public void PauseSavesAndResumeCountsTheGap()
         {
             Start();
             Go("Button9");
@@ -58,7 +58,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J3_Rules_DayOrMoreEmptiesAll_LampOffGivesTheSleepBonus_NegativeGapChangesNothing_720MinutesGiveADropping()
+        public void Rules_DayOrMoreEmptiesAll_LampOffGivesTheSleepBonus_NegativeGapChangesNothing_720MinutesGiveADropping()
         {
             LeftAgo(24 * 60 + 1);
             Assert.Equal((0, 0, 0, 0), Stats);
@@ -71,7 +71,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J4_TimePassingLowersEachStatByItsOwnStep()
+        public void TimePassingLowersEachStatByItsOwnStep()
         {
             Start();
             Go("Button9");
@@ -80,7 +80,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J4_Rules_StatsStayInBounds_LowStatsShowOnThePet_DirtFollowsClean()
+        public void Rules_StatsStayInBounds_LowStatsShowOnThePet_DirtFollowsClean()
         {
             Start();
             Go("Button9");
@@ -104,7 +104,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J4_WhileTheLampIsOffEnergyRisesInsteadOfFalling()
+        public void WhileTheLampIsOffEnergyRisesInsteadOfFalling()
         {
             Start();
             Go("Button9");
@@ -115,7 +115,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J19_PlayButtonsChangeTheStats()
+        public void PlayButtonsChangeTheStats()
         {
             Start();
             Go("Button9");
@@ -133,7 +133,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J21_TheSdkStartsOnce_AndALevelUpIsReported()
+        public void TheSdkStartsOnce_AndALevelUpIsReported()
         {
             Start();
             Go("Button9");

@@ -14,7 +14,7 @@ namespace Tests
         static float Dim(int i) { return FindRow(i).Find("Kup/Przycisk").GetComponent<Image>().color.a; }
 
         [Fact]
-        public void J9_ABuyTakesThePriceAndAddsToTheStock()
+        public void ABuyTakesThePriceAndAddsToTheStock()
         {
             Start();
             Go("Button2");
@@ -33,7 +33,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J9_ALockedBuyExplainsTheLevel()
+        public void ALockedBuyExplainsTheLevel()
         {
             Start();
             Go("Button2");
@@ -49,7 +49,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J9_Rules_ShortCoinsBuyNothing_TheLevelIsCheckedFirst_LocksAndDimmingFollowALevelUp()
+        public void Rules_ShortCoinsBuyNothing_TheLevelIsCheckedFirst_LocksAndDimmingFollowALevelUp()
         {
             Start();
             Go("Button2");
@@ -78,7 +78,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J10_TheOlderStandSellsFiveFoodsUntilNineOfAKind()
+        public void TheOlderStandSellsFiveFoodsUntilNineOfAKind()
         {
             Start();
             Player.Load("Sklep");

@@ -7,7 +7,7 @@ namespace Tests
     public class StartTests : Play
     {
         [Fact]
-        public void J1_SplashOpensTheMainMenuAfterASecond()
+        public void SplashOpensTheMainMenuAfterASecond()
         {
             Player.Start();
             Player.Wait(0.9f);
@@ -21,7 +21,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J5_HudShowsRoomCoinsLevelGaugesAndTheKitchenCount()
+        public void HudShowsRoomCoinsLevelGaugesAndTheKitchenCount()
         {
             Start();
             Go("Button1");
@@ -45,7 +45,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J5_SalonGaugesPickTheirSpriteByBand()
+        public void SalonGaugesPickTheirSpriteByBand()
         {
             Start();
             Go("Button9");
@@ -62,7 +62,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J6_ButtonsLoadTheirScenesAndRoomsWrap()
+        public void ButtonsLoadTheirScenesAndRoomsWrap()
         {
             Start();
             foreach (var (button, scene, pet) in new[] { ("Button1", "Kuchnia", true), ("Button2", "Zakupy", false), ("Button7", "Lazienka", true),
@@ -90,7 +90,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J6_EveryChangeTurnsTheLampOn()
+        public void EveryChangeTurnsTheLampOn()
         {
             Start();
             Go("Button8");
@@ -102,7 +102,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J6_J23_LeavingAsksFirstWhenTheSceneSaysSo()
+        public void LeavingAsksFirstWhenTheSceneSaysSo()
         {
             Start();
             Go("Button9");
@@ -127,7 +127,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J22_TheLogViewerShowsTheNewestMessages()
+        public void TheLogViewerShowsTheNewestMessages()
         {
             Start();
             for (int i = 1; i <= 6; i++) Debug.Log("wiadomosc " + i);
@@ -139,7 +139,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J23_ImageTextWindowRunsItsCallbackThenGoes()
+        public void ImageTextWindowRunsItsCallbackThenGoes()
         {
             Start();
             bool ok = false;

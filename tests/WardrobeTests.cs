@@ -19,7 +19,7 @@ namespace Tests
         static bool Ears { get { return PetController.Instance.Pet.transform.Find("ear").gameObject.activeSelf; } }
 
         [Fact]
-        public void J14_AChosenHatIsWornWithItsConfig_AlsoAfterARestart()
+        public void AChosenHatIsWornWithItsConfig_AlsoAfterARestart()
         {
             Start();
             Go("Button3");
@@ -44,7 +44,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J15_AChosenHairstyleIsWornWithItsConfig_AlsoAfterARestart()
+        public void AChosenHairstyleIsWornWithItsConfig_AlsoAfterARestart()
         {
             Start();
             Go("Button3");
@@ -64,7 +64,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J16_AChosenBackgroundShowsInTheSalon_AlsoAfterARestart()
+        public void AChosenBackgroundShowsInTheSalon_AlsoAfterARestart()
         {
             Start();
             Go("Button3");

@@ -9,7 +9,7 @@ namespace Tests
         static string SpriteOf(string path) { return The<SpriteRenderer>(path).sprite.name; }
 
         [Fact]
-        public void J11_TheSpongeMakesBubblesThatCleanAndCheerThePet()
+        public void TheSpongeMakesBubblesThatCleanAndCheerThePet()
         {
             Start();
             Go("Button7");
@@ -36,7 +36,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J11_Rules_StainFollowsTheBubbleCount_DirtFollowsClean()
+        public void Rules_StainFollowsTheBubbleCount_DirtFollowsClean()
         {
             Start();
             Go("Button7");
@@ -56,7 +56,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J13_TheLampPutsThePetToSleepAndGivesEnergy()
+        public void TheLampPutsThePetToSleepAndGivesEnergy()
         {
             Start();
             Go("Button8");
@@ -76,7 +76,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J13_Rules_HungerDropsAfter20_40And60EnergyGained()
+        public void Rules_HungerDropsAfter20_40And60EnergyGained()
         {
             Start();
             Go("Button8");
