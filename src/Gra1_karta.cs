@@ -86,7 +86,7 @@ public class Gra1_karta : MonoBehaviour {
 				if (wylaczzgry==false)
 					spriteRenderer.sprite=NastepnySprite;
 				else
-					gameObject.GetComponent<SpriteRenderer>().enabled = false;
+					spriteRenderer.enabled = false;
 			}	
 			
 		}
